@@ -36,7 +36,11 @@ namespace Melmedex.Prireza.Example
                     continue;
                 }
                 Console.WriteLine($"{path}: results in {product.ResultsFolderPath(path)}");
-                foreach (string owned in delete ? product.AdditionalProjectOwnedFilesAndFoldersForDelete(path).Prepend(path) : new string[0])
+                if (!delete)
+                {
+                    continue;
+                }
+                foreach (string owned in product.AdditionalProjectOwnedFilesAndFoldersForDelete(path).Prepend(path))
                 {
                     if (Directory.Exists(owned))
                     {
